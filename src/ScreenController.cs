@@ -1,0 +1,11 @@
+using UnityEngine;
+
+public class ScreenController : MonoBehaviour
+{
+    float ratio = 0.562f;
+ 
+    void Start()
+    {
+		float receiver = (Screen.width * 1f) / (Screen.height * 1f);
+	}
+}
