@@ -94,7 +94,7 @@ public class HandlerSkill : MonoBehaviour
             {
                 if (GameData.lstTimeLimit[i] > GameData.DistanceDate)
                 {
-                    GameData.lstTimeLimit[i] = GameData.lstTimeLimit[i] - GameData.DistanceDate;
+                    GameData.lstTimeLimit[i] = (float)(GameData.lstTimeLimit[i] - GameData.DistanceDate);
                     lstIsTimeWait[i] = true;
                     lstBgWaitTime[i].gameObject.SetActive(true);
                     lstTxtWaitTime[i].gameObject.SetActive(true);
@@ -491,6 +491,7 @@ public class HandlerSkill : MonoBehaviour
         Common.TIME_WIND += 1 * (GameData.lstLevelSkill[2] - 1);
         lstSkill[Common.TIME_LIMIT_WIND_ELEMENT].SetActive(true);
         Common.TIME_WIND += 1 * (GameData.lstLevelSkill[2] - 1);
+        StartCoroutine(HandlerHpWithSkillWind());
         DisableAnimationWithTime(Common.TIME_LIMIT_WIND_ELEMENT, Common.TIME_WIND);
     }
 
@@ -664,7 +665,7 @@ public class HandlerSkill : MonoBehaviour
                 {
                     if (GameData.lstTimeLimit[i] > GameData.DistanceDate)
                     {
-                        GameData.lstTimeLimit[i] = GameData.lstTimeLimit[i] - GameData.DistanceDate;
+                        GameData.lstTimeLimit[i] = (float)(GameData.lstTimeLimit[i] - GameData.DistanceDate);
                         lstIsTimeWait[i] = true;
                         lstBgWaitTime[i].gameObject.SetActive(true);
                         lstTxtWaitTime[i].gameObject.SetActive(true);

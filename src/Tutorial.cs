@@ -196,5 +196,6 @@ public class Tutorial : MonoBehaviour {
 	void OnDisable()
 	{
 		Common.IsShowTutorial = false;
+		Common.IsOpenPopup = false;
 	}
 }
