@@ -68,7 +68,19 @@ public class GameRun
 	/// <summary>The lines `show` printed for an object, in order.</summary>
 	public string[] Lines(string name) { return Out.Split('\n').Where(l => l.StartsWith(name + ": ")).Select(l => l.Substring(name.Length + 2).TrimEnd('\r')).ToArray(); }
 
-	public string Last(string name) { return Lines(name).LastOrDefault(); }
+	/// <summary>The texts shown for an object, by `show` or `show <object>`.</summary>
+	public string[] Texts(string name)
+	{
+		return Lines(name).Select(l => !l.StartsWith("active ") ? l : l.Contains(", text ") ? l.Split(", text ")[1] : null).Where(t => t != null).ToArray();
+	}
+
+	public string Text(string name) { return Texts(name).LastOrDefault(); }
+
+	/// <summary>Whether the object was active and shown at each `show <object>`.</summary>
+	public bool[] Active(string name)
+	{
+		return Lines(name).Where(l => l.StartsWith("active ")).Select(l => l.StartsWith("active True") && !l.Contains(", hidden")).ToArray();
+	}
 
 	/// <summary>Taps the enemy n times, 0.15 s apart.</summary>
 	public static string Taps(int n) { return string.Concat(Enumerable.Repeat("click GamePlay TapGameDirection\nwait 0.15\n", n)); }
