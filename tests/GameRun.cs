@@ -33,11 +33,17 @@ public class GameRun
 	/// <summary>Starts the game, taps the logo and waits for play.</summary>
 	public const string Play = "wait 0.2\nclick GamePlay TapGame\nwait 0.5\n";
 
+	public static void WritePrefs(string file, Dictionary<string, object> prefs)
+	{
+		File.WriteAllLines(file, prefs.Select(p => p.Key + "\t" + (p.Value is int ? "int" : p.Value is float ? "float" : "string") + "\t" + p.Value));
+	}
+
 	public static GameRun Start(string commands, Dictionary<string, object> prefs = null, string scene = "Title", string prefsFile = null)
 	{
+		bool own = prefsFile == null;
 		prefsFile = prefsFile ?? Path.GetTempFileName();
 		if (prefs != null) {
-			File.WriteAllLines(prefsFile, prefs.Select(p => p.Key + "\t" + (p.Value is int ? "int" : p.Value is float ? "float" : "string") + "\t" + p.Value));
+			WritePrefs(prefsFile, prefs);
 		} else if (new FileInfo(prefsFile).Length == 0) {
 			File.Delete(prefsFile);
 		}
@@ -60,6 +66,7 @@ public class GameRun
 					string[] parts = line.Split('\t');
 					run.Prefs[parts[0]] = parts[2];
 				}
+				if (own) File.Delete(prefsFile);
 			}
 			return run;
 		}

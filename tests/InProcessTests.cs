@@ -28,7 +28,7 @@ public class InProcessJobTests
 	public void Purchases()
 	{
 		string prefs = Path.GetTempFileName();
-		File.WriteAllLines(prefs, GameRun.Player().Select(p => p.Key + "\t" + (p.Value is int ? "int" : "string") + "\t" + p.Value));
+		GameRun.WritePrefs(prefs, GameRun.Player());
 		Begin("Title", prefs);
 		GamePlay game = Object.FindObjectOfType<GamePlay>();
 		PurchaseManager purchase = Object.FindObjectOfType<PurchaseManager>();
