@@ -2,6 +2,7 @@ using System.Linq;
 using Xunit;
 
 /// <summary>One test for each job in shared/JOBS.md, through the example as a player starts it.</summary>
+[Collection("InProcess")]
 public class JobTests
 {
 	static string Repeat(string commands, int n) { return string.Concat(Enumerable.Repeat(commands, n)); }
@@ -126,6 +127,7 @@ public class JobTests
 	{
 		GameRun run = GameRun.Start(GameRun.Play + "wait 10.5\nshow\nclick HandlerAnimationFooter SettingGame 3\nwait 12\nshow\n", GameRun.Player());
 		string comment = run.Texts("CommentPool1(Clone)").Single();
+		GameData.UserName = "Taro";
 		Common.InitUserName();
 		Assert.Contains(comment, Common.LstNormalComment.Select(c => c.Replace("\n", " / ")));
 		Assert.Equal("0", run.Prefs["IsCommentOn"]);
