@@ -99,7 +99,7 @@ public static class LeanTween
 		}
 	}
 
-	static Func<Action<float>> Between(Func<Vector3> get, Action<Vector3> set, Vector3 to)
+	internal static Func<Action<float>> Between(Func<Vector3> get, Action<Vector3> set, Vector3 to)
 	{
 		return () => {
 			Vector3 from = get();

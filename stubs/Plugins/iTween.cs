@@ -19,10 +19,7 @@ public class iTween
 	{
 		object time = Arg(args, "time");
 		object ease = Arg(args, "easetype");
-		LTDescr d = LeanTween.Add(target, time == null ? 1f : System.Convert.ToSingle(time), () => {
-			Vector3 from = get();
-			return t => set(from + (to - from) * t);
-		}).setEase(ease != null && (EaseType)ease == EaseType.linear ? LeanTweenType.linear : LeanTweenType.easeOutExpo);
+		LTDescr d = LeanTween.Add(target, time == null ? 1f : System.Convert.ToSingle(time), LeanTween.Between(get, set, to)).setEase(ease != null && (EaseType)ease == EaseType.linear ? LeanTweenType.linear : LeanTweenType.easeOutExpo);
 		string method = (string)Arg(args, "oncomplete");
 		GameObject receiver = (GameObject)Arg(args, "oncompletetarget") ?? target;
 		if (method != null) d.setOnComplete(() => receiver.SendMessage(method));

@@ -59,11 +59,7 @@ namespace UnityEngine
 			else Debug.Log("Scene '" + name + "' has no builder: an empty scene is loaded");
 			holdLifecycle = false;
 			foreach (GameObject o in objects.Skip(first).ToArray()) {
-				if (o.destroyed || !o.activeInHierarchy) continue;
-				foreach (Component c in o.components.ToArray()) {
-					if (c is MonoBehaviour mb) mb.Wake();
-					else if (c is Animator a) a.Restart();
-				}
+				if (!o.destroyed && o.activeInHierarchy) o.WakeComponents();
 			}
 		}
 

@@ -157,10 +157,7 @@ namespace UnityEngine
 		internal void Activate(bool on)
 		{
 			if (on) {
-				foreach (Component c in components.ToArray()) {
-					if (c is MonoBehaviour mb) mb.Wake();
-					else if (c is Animator a) a.Restart();
-				}
+				WakeComponents();
 			} else {
 				EngineHost.StopCoroutines(this);
 				foreach (Component c in components.ToArray()) {
@@ -169,6 +166,15 @@ namespace UnityEngine
 			}
 			foreach (Transform child in transform.children.ToArray()) {
 				if (child.gameObject.activeSelf) child.gameObject.Activate(on);
+			}
+		}
+
+		/// <summary>Awake (the first time) and OnEnable to its behaviours; its animator's clip restarts.</summary>
+		internal void WakeComponents()
+		{
+			foreach (Component c in components.ToArray()) {
+				if (c is MonoBehaviour mb) mb.Wake();
+				else if (c is Animator a) a.Restart();
 			}
 		}
 
