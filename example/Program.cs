@@ -69,7 +69,8 @@ public static class Program
 			Say("no active component: " + string.Join(" ", words));
 			return;
 		}
-		foreach (MethodInfo m in target.GetType().GetMethods().Where(m => m.Name == words[1])) {
+		// PurchaseSuccess is the store's answer to BuyProduct and RestorePurchase, not a button: only the store grants a purchase.
+		foreach (MethodInfo m in target.GetType().GetMethods().Where(m => m.Name == words[1] && !(target is PurchaseManager && m.Name == nameof(PurchaseManager.PurchaseSuccess)))) {
 			ParameterInfo[] ps = m.GetParameters();
 			object[] values;
 			if (ps.Length == 0 && words.Length == 2) {

@@ -20,6 +20,7 @@ public class JobTests
 		GameRun again = GameRun.Start("wait 0.2\nshow Logo\nshow TxtPopupFirstOpenGame\n", null, "Title", prefs);
 		Assert.Equal(new[] { true }, again.Active("Logo"));
 		Assert.Equal(new[] { false }, again.Active("TxtPopupFirstOpenGame"));
+		Assert.DoesNotContain("Exception", run.Err + again.Err);
 	}
 
 	[Fact]
@@ -199,6 +200,17 @@ public class JobTests
 	}
 
 	[Fact]
+	public void PurchasesGoThroughTheStoreOnly()
+	{
+		GameRun run = GameRun.Start(GameRun.Play + "click PurchaseManager PurchaseSuccess mahoutsukai_rakuraku\nclick PurchaseManager BuyProduct mahoutsukai_rakuraku\n"
+			+ GameRun.Taps(1) + "show TxtCurrentHp\n", GameRun.Player());
+		Assert.Contains("no method: PurchaseManager PurchaseSuccess mahoutsukai_rakuraku", run.Err);
+		Assert.Contains("IAP: purchase mahoutsukai_rakuraku refused", run.Err);
+		Assert.Equal("9", run.Text("TxtCurrentHp"));
+		Assert.False(run.Prefs.ContainsKey("IsDPTx2"));
+	}
+
+	[Fact]
 	public void ReminderNotification()
 	{
 		GameRun run = GameRun.Start(GameRun.Play + "pause\nresume\n", GameRun.Player());
@@ -215,6 +227,7 @@ public class JobTests
 		Assert.Contains("[Interstitial (全画面)]", buttons);
 		Assert.Contains("[TabletBanner (728 x 90)]", buttons);
 		Assert.Contains("Scene 'TabletAdScene' has no builder", run.Err);
+		Assert.DoesNotContain("Exception", run.Err);
 	}
 
 	[Fact]
