@@ -72,11 +72,13 @@ public class AdsContronller : Singleton<AdsContronller> {
 
 	public void ShowAdsInterstitial()
 	{
+		SettingInterstitialAds ();
 		IMobileSdkAdsUnityPlugin.show(adInfo.TestSID);
 	}
 
 	public void ShowAdsTextPopup()
 	{
+		SettingTextpopupAds ();
 		IMobileSdkAdsUnityPlugin.show(adInfo.TestSID);
 	}
 }

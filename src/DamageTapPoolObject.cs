@@ -23,6 +23,8 @@ public class DamageTapPoolObject : MonoBehaviour {
 		parameters.Add("easetype", iTween.EaseType.linear);
 		parameters.Add("onCompleteTarget", gameObject);
 		iTween.MoveTo (gameObject, parameters);
+		// A recycled text is still faded out, so it is made opaque at once before it fades again.
+		gameObject.GetComponent<Text> ().CrossFadeAlpha(1f, 0f, false);
 		gameObject.GetComponent<Text> ().CrossFadeAlpha(0f, 1f, false);
 	}
 

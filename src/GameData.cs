@@ -145,6 +145,8 @@ public class GameData : Singleton<GameData>
 
     public static float CurrentSpTimeLimit;
 
+    private bool isPaused;
+
     /// <summary>
     /// Kept across scene loads so the static state and the pause and quit hooks survive scene
     /// changes.
@@ -175,7 +177,7 @@ public class GameData : Singleton<GameData>
 			3600,
 			7200,
 			14400,
-			28000
+			28800
 		};
         this.InitDataGame();
     }
@@ -1102,7 +1104,8 @@ public class GameData : Singleton<GameData>
 
     /// <summary>
     /// Resets progress and writes each value straight to prefs. Tutorial, lap and open flags are
-    /// set to 1, so the first-run flow does not replay. Coin costs and settings are not reset here.
+    /// set to 1, so the first-run flow does not replay. Coin costs go back to those of level 0, and
+    /// the saved large costs to "0"; settings are not reset here.
     /// </summary>
     public void ResetGame()
     {
@@ -1134,21 +1137,30 @@ public class GameData : Singleton<GameData>
         GameData.SetOrderPopup();
         GameData.LevelCheerleader = 0;
         GameData.SetLevelCheerleader();
+        GameData.CoinMan = 0L;
+        PlayerPrefs.SetString("CoinMan", "0");
         for (int i = 0; i < GameData.lstLevelGod.Length; i++)
         {
             GameData.lstLevelGod[i] = 0;
             GameData.SetLevelGod(i);
+            GameData.lstCoinGod[i] = 0L;
+            PlayerPrefs.SetString("CoinGod" + i, "0");
         }
         for (int j = 0; j < GameData.lstLevelSkill.Length; j++)
         {
             GameData.lstLevelSkill[j] = 0;
             GameData.SetLevelSkill(j);
+            GameData.lstCoinSkill[j] = 0L;
+            PlayerPrefs.SetString("CoinSkill" + j, "0");
         }
         for (int k = 0; k < GameData.lstLevelItem.Length; k++)
         {
             GameData.lstLevelItem[k] = 0;
             GameData.SetLevelItem(k);
+            GameData.lstCoinItem[k] = 0L;
+            PlayerPrefs.SetString("CoinItem" + k, "0");
         }
+        this.CalculatorCoinData();
         for (int l = 0; l < GameData.lstTimeLimit.Length; l++)
         {
             GameData.lstTimeLimit[l] = 0f;
@@ -1194,6 +1206,7 @@ public class GameData : Singleton<GameData>
 
     private void OnApplicationPause(bool pauseStatus)
     {
+        isPaused = pauseStatus;
         // On resume the session start is reset, so time spent in the background is never added to
         // the total.
         if (!pauseStatus)
@@ -1216,8 +1229,12 @@ public class GameData : Singleton<GameData>
 
     private void OnApplicationQuit()
     {
-        // Quit adds the time since the last resume or start; if a pause already counted that span
-        // and no resume followed, it is counted again.
+        // Quit adds the time since the last resume or start; a pause with no resume after it has
+        // already counted that span.
+        if (isPaused)
+        {
+            return;
+        }
         DateTime now = DateTime.Now;
         TimeSpan timeSpan = now.Subtract(GameData.OldTimeClear);
         long num = (long)Math.Ceiling(timeSpan.TotalMilliseconds);

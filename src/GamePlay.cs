@@ -488,9 +488,10 @@ public class GamePlay : Singleton<GamePlay>, IPointerUpHandler, IPointerExitHand
             lstSkillEarthquake[i].GetComponent<Animator>().enabled = true;
         }
 
-        // The earthquake animators are stopped again after 3 s. A repeat within that window starts
-        // a second timer, and the first timer can stop the new shake early.
-        StartCoroutine(IEDisableAnimationWithTime());
+        // The earthquake animators are stopped again after 3 s. A repeat within that window stops
+        // the first timer, so the new shake lasts its full 3 s.
+        StopCoroutine("IEDisableAnimationWithTime");
+        StartCoroutine("IEDisableAnimationWithTime");
     }
 
     public IEnumerator IEDisableAnimationWithTime()

@@ -29,7 +29,7 @@ public class HandlerAnimationEnemyB : MonoBehaviour
 				// LstEnemy is indexed with LstEnemyB's length, so it must be at least as long.
 				// Pairs are matched by name, not by index.
 				for (int i = 0; i < LstEnemyB.Length; i++) {
-						if (Common.IsEnemyB) {
+						if (isEnemyB) {
 								
 								// A sprite name is cut at its first 'b', so only the 'b' suffix
 								// may contain that letter. If nothing matches, the sprite and the
@@ -37,14 +37,14 @@ public class HandlerAnimationEnemyB : MonoBehaviour
 								enemyB = LstEnemyB [i].name.Split ('b') [0];
 								if (nameSprite.Equals (enemyB)) {
 										Enemy.sprite = LstEnemyB [i];
-										Common.IsEnemyB = false;
+										isEnemyB = false;
 										break;
 								}
 						} else {
 								enemyA = nameSprite.Split ('b') [0];
 								if (enemyA.Equals (LstEnemy [i].name)) {
 										Enemy.sprite = LstEnemy [i];
-										Common.IsEnemyB = true;
+										isEnemyB = true;
 										break;
 								}
 						}
@@ -54,4 +54,6 @@ public class HandlerAnimationEnemyB : MonoBehaviour
 		public Image Enemy;
 		public Sprite[] LstEnemyB;
 		public Sprite[] LstEnemy;
+		// Its own frame flag, so it does not flip the one the enemy in play uses.
+		bool isEnemyB;
 }

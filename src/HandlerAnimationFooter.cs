@@ -584,7 +584,7 @@ public class HandlerAnimationFooter : MonoBehaviour
 	/// </summary>
 	public void SetDataSkill(long TotalCoin) {
 		for (int i = 0; i < lstLevelSkill.Length; i++) {
-			lstLevelSkill[i].text = "0" + GameData.lstLevelSkill[i];
+			lstLevelSkill[i].text = GameData.lstLevelSkill[i].ToString("00");
 			if(GameData.lstCoinSkill[i] > TotalCoin) {
 				lstBtnUpgradeSkill[i].sprite = lstButtonBuyMan[1];
 			}
@@ -651,7 +651,7 @@ public class HandlerAnimationFooter : MonoBehaviour
 	/// </summary>
 	public void SetDataItem(long TotalCoin) {
 		for (int i = 0; i < lstLevelItem.Length; i++) {
-			lstLevelItem[i].text = "0" + GameData.lstLevelItem[i];
+			lstLevelItem[i].text = GameData.lstLevelItem[i].ToString("00");
 			
 			if(GameData.lstCoinItem[i] > TotalCoin) {
 				lstBtnBuyItem[i].sprite = lstButtonBuyMan[1];
@@ -674,7 +674,7 @@ public class HandlerAnimationFooter : MonoBehaviour
 	/// </summary>
 	public void SetDataMan(long TotalCoin) {
 		// The shown level is one above the stored LevelCheerleader, so a stored 0 shows as "01".
-		LevelMan.text = "0" + (GameData.LevelCheerleader + 1);
+		LevelMan.text = (GameData.LevelCheerleader + 1).ToString("00");
 		InfoDamageMan.text = "(" + (GameData.LevelCheerleader + 1) + ")";
 		// Prices below 10 get a leading zero, so 5 shows as "05"; larger prices use
 		// Common.HandlerNumberString.
@@ -697,7 +697,7 @@ public class HandlerAnimationFooter : MonoBehaviour
 	/// </summary>
 	public void SetDataGod(long TotalCoin) {
 		for (int i = 0; i < lstLevelGod.Length; i++) {
-			lstLevelGod[i].text = "0" + GameData.lstLevelGod[i];
+			lstLevelGod[i].text = GameData.lstLevelGod[i].ToString("00");
 			if(GameData.lstCoinGod[i] > TotalCoin) {
 				lstBtnUpgradeGod[i].sprite = lstButtonBuyMan[1];
 			}

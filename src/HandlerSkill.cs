@@ -41,15 +41,16 @@ public class HandlerSkill : MonoBehaviour
 
     List<int> LstIdSkill;
     int idSp;
+    Coroutine[] lstCoroutineTime = new Coroutine[6];
 
     public GameObject Popupmanager;
 
     private void Start()
     {
         Debug.LogError("HandlerSkill Start");
-        // Halves the shared static wait table in place, so every further Start with IsLap2 set
-        // halves it again for as long as the statics live.
-        if (GameData.IsLap2 == 1)
+        // Halves the shared static wait table in place for lap 2, once: a later Start finds it no
+        // longer at the full fire time and leaves it.
+        if (GameData.IsLap2 == 1 && Common.LST_TIME_WAIT[0] == Common.TIME_LIMIT_FIRE)
         {
             for(int i = 0; i < Common.LST_TIME_WAIT.Length; i++)
             {
@@ -159,7 +160,7 @@ public class HandlerSkill : MonoBehaviour
         StartCoroutine(CalTimeImage(id, time));
         lstIsTimeWait[id] = true;
         DisableObjectWhenOpenSkill(id);
-        StartCoroutine(IEDisableAnimationWithTime(id, time));
+        lstCoroutineTime[id] = StartCoroutine(IEDisableAnimationWithTime(id, time));
     }
 
     /// <summary>
@@ -227,7 +228,8 @@ public class HandlerSkill : MonoBehaviour
     }
 
     /// <summary>
-    /// Used on stage change to end at once every skill whose effect is still showing.
+    /// Used on stage change to end at once every skill whose effect is still showing; its active
+    /// time stops counting, so it does not end a second time.
     /// </summary>
     public void HanderWaitTimesForSwitchStage()
     {
@@ -235,6 +237,10 @@ public class HandlerSkill : MonoBehaviour
         {
             if (lstSkill[i].activeSelf)
             {
+                if (lstCoroutineTime[i] != null)
+                {
+                    StopCoroutine(lstCoroutineTime[i]);
+                }
                 HandlerWaitTimes(i);
             }
         }
@@ -353,6 +359,7 @@ public class HandlerSkill : MonoBehaviour
                 Common.TIME_WIND = 10f;
                 break;
             case 3:
+                Common.TIME_EARTHQUAKE = 10f;
                 break;
             case 4:
                 break;
@@ -441,15 +448,14 @@ public class HandlerSkill : MonoBehaviour
     }
 
     /// <summary>
-    /// Rounds by looking at the text after the decimal point as a whole number, so the result
-    /// depends on how float.ToString formats the value.
+    /// Rounds half up by the first digit after the decimal point.
     /// </summary>
     public int HandlerNumber(float number)
     {
         int _temp = 0;
         if(number.ToString().Split('.').Length > 1)
         {
-            if(int.Parse(number.ToString().Split('.')[1]) < 5)
+            if(int.Parse(number.ToString().Split('.')[1].Substring(0, 1)) < 5)
             {
                 _temp = int.Parse(number.ToString().Split('.')[0]);
             }
@@ -487,10 +493,9 @@ public class HandlerSkill : MonoBehaviour
         GameData.DPS *= 3f;
         GameData.DPS = Mathf.RoundToInt(GameData.DPS);
         Singleton<HeaderInfo>.Instance.DPS.text = Common.HandlerNumberString(Mathf.RoundToInt(GameData.DPS));
-        // The level bonus is added twice here. Example: level 3 gives 10 + 2 + 2 = 14 seconds.
+        // Each level above 1 adds one second. Example: level 3 gives 10 + 2 = 12 seconds.
         Common.TIME_WIND += 1 * (GameData.lstLevelSkill[2] - 1);
         lstSkill[Common.TIME_LIMIT_WIND_ELEMENT].SetActive(true);
-        Common.TIME_WIND += 1 * (GameData.lstLevelSkill[2] - 1);
         StartCoroutine(HandlerHpWithSkillWind());
         DisableAnimationWithTime(Common.TIME_LIMIT_WIND_ELEMENT, Common.TIME_WIND);
     }
@@ -592,6 +597,7 @@ public class HandlerSkill : MonoBehaviour
         SoundManager.PlaySound("magic_4", true);
         Common.IsFinishSpecialAttack = false;
         lstSkill[Common.TIME_LIMIT_BOMB_ELEMENT].SetActive(true);
+        Common.DPTBombDefault = GameData.DPT;
         float _temp = GameData.DPS;
         // Bomb damage is DPS times 20 times the skill level. Example: DPS 50 at level 2 gives
         // 2000.
@@ -622,8 +628,8 @@ public class HandlerSkill : MonoBehaviour
     }
 
     /// <summary>
-    /// Turns off bomb and flash effects; DPT is restored from DPTDefault only for a bomb still
-    /// flagged as running.
+    /// Turns off bomb and flash effects; DPT is restored from the value saved at launch only for a
+    /// bomb still flagged as running.
     /// </summary>
     public void DisableSkillBombAndFlash()
     {
@@ -631,7 +637,7 @@ public class HandlerSkill : MonoBehaviour
         lstSkill[5].SetActive(false);
         if (Common.IsBomb)
         {
-            GameData.DPT = Common.DPTDefault;
+            GameData.DPT = Common.DPTBombDefault;
             Common.IsBomb = false;
             for (int i = 0; i < lstSkillEarthQuake.Length; i++)
             {

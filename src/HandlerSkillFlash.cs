@@ -30,11 +30,10 @@ public class HandlerSkillFlash : MonoBehaviour {
                 SoundManager.PlaySound("magic_5", true);
                 gameObject.GetComponent<Animator>().Play("AnimationSkillFlash", -1, 0);
                 hpBarController.HandlerHpWithSkillFlash();
-                gameObject.SetActive(false);
             }
             else
             {
-                GameData.DPS = Common.DPSDefault;
+                GameData.DPT = Common.DPTDefault;
                 Common.IsFlash = false;
                 Common.IsFinisFlyAnimation = true;
                 Common.IsFinishSpecialAttack = true;

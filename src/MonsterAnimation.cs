@@ -29,6 +29,13 @@ public class MonsterAnimation : MonoBehaviour {
         HandlerAnimationHandMonster();
     }
 
+    // The tween chains end here, so the next OnEnable starts the only ones.
+    void OnDisable()
+    {
+        LeanTween.cancel(Eye.gameObject);
+        LeanTween.cancel(Hand.gameObject);
+    }
+
     private void HandlerAnimationEyeMonster()
     {
         // Flips the sign each cycle, so one tween chain moves the eye back and forth without end.

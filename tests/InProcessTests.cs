@@ -14,7 +14,7 @@ public class InProcess { }
 [Collection("InProcess")]
 public class InProcessJobTests
 {
-	static StringWriter Begin(string scene, string prefs)
+	internal static StringWriter Begin(string scene, string prefs)
 	{
 		StringWriter log = new StringWriter();
 		System.Console.SetError(log);
@@ -56,13 +56,19 @@ public class InProcessJobTests
 	[Fact]
 	public void Ads()
 	{
+		// The ad spots are registered once a process, so an earlier in-process run's are forgotten.
+		AdsManager.GetInstance().SPAds.ForEach(ad => ad.AdViewId = null);
 		StringWriter log = Begin("Title", null);
 		AdsContronller ads = Singleton<AdsContronller>.Instance;
 		EngineHost.Advance(0.1f);
-		ads.ShowAdsTextPopup();
-		ads.ShowAdsBanner();
-		ads.ShowAdsBanner();
+		// Each full-screen ad shows its own spot, whether or not the banner has been shown.
 		ads.ShowAdsInterstitial();
+		Assert.EndsWith("i-mobile: show full screen TEST_SID_INTERSTITIAL", log.ToString().TrimEnd());
+		ads.ShowAdsBanner();
+		string banner = "i-mobile: view " + AdsManager.GetInstance().SPAds[0].AdViewId + " visible True";
+		ads.ShowAdsBanner();
+		ads.ShowAdsTextPopup();
+		Assert.EndsWith("i-mobile: show full screen TEST_SID_TEXTPOPUP", log.ToString().TrimEnd());
 		AdFurrikunManager manager = AdFurrikunManager.instance;
 		manager.ShowAdfurikunBannerAd(0, true);
 		manager.ShowAdfurikunBannerAd(0, false);
@@ -74,7 +80,7 @@ public class InProcessJobTests
 		Assert.Equal(before, log.ToString());
 		manager.adfurikunMovie.playMovieReward();
 		string text = log.ToString();
-		foreach (string line in new[] { "i-mobile: show full screen TEST_SID_TEXTPOPUP", "i-mobile: show TEST_SID_BANNER", "i-mobile: view 1 visible True",
+		foreach (string line in new[] { "i-mobile: show full screen TEST_SID_TEXTPOPUP", "i-mobile: show TEST_SID_BANNER", banner,
 			"i-mobile: show full screen TEST_SID_INTERSTITIAL", "Adfurikun: show banner ad 0", "Adfurikun: hide banner ad 0", "Adfurikun: show custom size ad 1",
 			"Adfurikun: show interstitial ad 2", "Adfurikun: show wall ad" }) {
 			Assert.Contains(line, text);
@@ -98,7 +104,7 @@ public class RuleTests
 		GameData.lstLevelSkill = new int[6];
 		GameData.lstCoinSkill = new long[6];
 		GameData.lstTimeLimit = new float[6];
-		GameData.lstTimeBonus = new[] { 60, 1800, 3600, 7200, 14400, 28000 };
+		GameData.lstTimeBonus = new[] { 60, 1800, 3600, 7200, 14400, 28800 };
 		GameData.LevelCheerleader = 0;
 		GameData.IsDPTx2 = 0;
 		Common.IsFiring = Common.IsWinding = Common.IsRaining = Common.IsBomb = false;
@@ -226,11 +232,16 @@ public class RuleTests
 		GameData.LevelCheerleader = 5;
 		GameData.lstLevelGod[3] = 2;
 		GameData.lstTimeLimit[0] = 100;
+		GameData.lstCoinGod[3] = 123456789012;
+		PlayerPrefs.SetString("CoinGod3", "123456789012");
 		data.ResetGame();
 		Assert.Equal(new long[] { 0, 0, 1, 1, 0, 0 }, new long[] { GameData.CurrentLevel, GameData.TotalCoin, GameData.IsLap2, GameData.IsFirstOpenGame, GameData.LevelCheerleader, GameData.lstLevelGod[3] });
 		Assert.Equal(new[] { 0, 1, 0 }, new[] { PlayerPrefs.GetInt("CurrentLevel", -1), PlayerPrefs.GetInt("IsLap2"), PlayerPrefs.GetInt("LevelGod4", -1) });
 		Assert.Equal(0f, PlayerPrefs.GetFloat("TimeLimitFire", -1));
 		Assert.Equal(1f, GameData.DPT);
+		// The costs go back to those of level 0, in memory and in the prefs.
+		Assert.Equal(Common.LstCostGod[3], GameData.lstCoinGod[3]);
+		Assert.Equal("0", PlayerPrefs.GetString("CoinGod3"));
 	}
 
 	[Fact]

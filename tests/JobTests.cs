@@ -1,4 +1,7 @@
+using System.IO;
 using System.Linq;
+using UnityEngine;
+using UnityEngine.UI;
 using Xunit;
 
 /// <summary>One test for each job in shared/JOBS.md, through the example as a player starts it.</summary>
@@ -43,6 +46,21 @@ public class JobTests
 		Assert.Equal(new[] { "9", "7" }, run.Texts("TxtCurrentHp").Distinct());
 		Assert.Equal("1", run.Text("DamageTapPrefab(Clone)"));
 		Assert.Contains("Audio: play Sound/tap1", run.Err);
+
+		// A damage number taken again from the pool fades from opaque, not from where the last fade
+		// left it.
+		string prefs = Path.GetTempFileName();
+		GameRun.WritePrefs(prefs, GameRun.Player());
+		InProcessJobTests.Begin("Title", prefs);
+		GamePlay game = Object.FindObjectOfType<GamePlay>();
+		game.TapGame();
+		EngineHost.Advance(0.5f);
+		game.TapGameDirection();
+		EngineHost.Advance(1f);
+		game.TapGameDirection();
+		Text damage = Object.FindObjectOfType<DamageTapPoolObject>().GetComponent<Text>();
+		Assert.Equal(new[] { 1f, 0f }, new[] { damage.CrossFadeStart, damage.CrossFadeTarget });
+		File.Delete(prefs);
 	}
 
 	[Fact]
@@ -109,6 +127,18 @@ public class JobTests
 		Assert.Equal(new[] { "03;58", "07;58", "11;58", "15;58" }, Enumerable.Range(0, 4).Select(i => run.Text("TxtWaitTime" + i)));
 		Assert.StartsWith("15;5", run.Text("TxtWaitTime5"));
 		Assert.True(float.Parse(run.Prefs["TimeLimitFire"]) > 200);
+
+		// A stage cleared during fire ends it once: its cooldown then counts 10 s in 10 s.
+		GameRun cleared = GameRun.Start(GameRun.Play + "click HandlerSkill OpenSkillFire\n" + GameRun.Taps(1) + "wait 3\nclick PopupManager HandlerClickPopup\n"
+			+ "click PopupManager HandlerClickPopup\nwait 12\nshow TxtWaitTime0\nwait 10\nshow TxtWaitTime0\n",
+			GameRun.Player(("CurrentLevel", 3), ("CurrentTarget", 10), ("LevelItem8", 1), ("LevelSkillFire", 1)));
+		int[] left = cleared.Texts("TxtWaitTime0").Select(t => int.Parse(t.Split(';')[0]) * 60 + int.Parse(t.Split(';')[1])).ToArray();
+		Assert.InRange(left[0] - left[1], 9, 11);
+		// An earthquake lasts 10 s and a second for each level above 1, at every use: at level 2 the
+		// second one has ended 11.5 s after it began.
+		GameRun twice = GameRun.Start(GameRun.Play + Repeat("click HandlerSkill OpenSkillEarthQuake\nwait 11.5\nshow TxtWaitTime3\nwait 960\n", 2),
+			GameRun.Player(("CurrentLevel", 30), ("LevelSkillEarthQuake", 2)));
+		Assert.Equal(new[] { true, true }, twice.Active("TxtWaitTime3"));
 	}
 
 	[Fact]
@@ -197,6 +227,22 @@ public class JobTests
 		// The second lap halves the cooldowns: fire waits 120 s.
 		GameRun lap2 = GameRun.Start("wait 0.2\nclick HandlerSkill OpenSkillFire\nwait 11\nshow TxtWaitTime0\n", GameRun.Player(("IsLap2", 1), ("IsFirstOpenLap2", 1), ("LevelSkillFire", 1)));
 		Assert.Equal("01;58", lap2.Text("TxtWaitTime0"));
+
+		// When lap 2 ends and starts again in the same run, the cooldowns stay halved once.
+		float[] full = (float[])Common.LST_TIME_WAIT.Clone();
+		string prefs = Path.GetTempFileName();
+		try {
+			GameRun.WritePrefs(prefs, GameRun.Player(("IsLap2", 1), ("IsFirstOpenLap2", 1)));
+			InProcessJobTests.Begin("Title", prefs);
+			Object.FindObjectOfType<GamePlay>().EndGameForDebug();
+			EngineHost.Advance(0.2f);
+			Object.FindObjectOfType<EndGame>().ResetGame();
+			EngineHost.Advance(0.2f);
+			Assert.Equal(120f, Common.LST_TIME_WAIT[0]);
+		} finally {
+			Common.LST_TIME_WAIT = full;
+			File.Delete(prefs);
+		}
 	}
 
 	[Fact]

@@ -130,4 +130,6 @@ public static class LeanTween
 	}
 
 	public static void cancel(int id) { tweens.RemoveAll(d => d.id == id); }
+
+	public static void cancel(GameObject go) { tweens.RemoveAll(d => d.target == go); }
 }

@@ -350,6 +350,8 @@ namespace UnityEngine
 			}
 		}
 
+		public void StopCoroutine(Coroutine routine) { routine.done = true; }
+
 		public void StopAllCoroutines()
 		{
 			foreach (Coroutine co in EngineHost.coroutines) {

@@ -8,7 +8,14 @@ namespace UnityEngine.UI
 		/// <summary>The alpha the graphic fades to; there is no drawing, so it is set at once.</summary>
 		public float CrossFadeTarget { get; private set; } = 1f;
 
-		public void CrossFadeAlpha(float alpha, float duration, bool ignoreTimeScale) { CrossFadeTarget = alpha; }
+		/// <summary>The alpha the last fade started from: the one the fade before it reached.</summary>
+		public float CrossFadeStart { get; private set; } = 1f;
+
+		public void CrossFadeAlpha(float alpha, float duration, bool ignoreTimeScale)
+		{
+			CrossFadeStart = CrossFadeTarget;
+			CrossFadeTarget = alpha;
+		}
 	}
 
 	public class Image : Graphic
