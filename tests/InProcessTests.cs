@@ -1,4 +1,5 @@
 using System.Collections;
+using System.Collections.Generic;
 using System.IO;
 using System.Linq;
 using Prime31;
@@ -24,12 +25,21 @@ public class InProcessJobTests
 		return log;
 	}
 
+	/// <summary>Starts at the title with these prefs. They are read from the file at the start, and
+	/// nothing here pauses or quits to write them back, so the file is removed at once.</summary>
+	internal static StringWriter Begin(Dictionary<string, object> prefs)
+	{
+		string file = Path.GetTempFileName();
+		GameRun.WritePrefs(file, prefs);
+		StringWriter log = Begin("Title", file);
+		File.Delete(file);
+		return log;
+	}
+
 	[Fact]
 	public void Purchases()
 	{
-		string prefs = Path.GetTempFileName();
-		GameRun.WritePrefs(prefs, GameRun.Player());
-		Begin("Title", prefs);
+		Begin(GameRun.Player());
 		GamePlay game = Object.FindObjectOfType<GamePlay>();
 		PurchaseManager purchase = Object.FindObjectOfType<PurchaseManager>();
 		game.TapGame();

@@ -1,4 +1,3 @@
-using System.IO;
 using System.Linq;
 using UnityEngine;
 using UnityEngine.UI;
@@ -21,6 +20,7 @@ public class JobTests
 		Assert.Equal("TaroJi", run.Prefs["UserName"]);
 		Assert.StartsWith("拙者、TaroJiは", run.Text("TxtPopupFirstOpenGame"));
 		GameRun again = GameRun.Start("wait 0.2\nshow Logo\nshow TxtPopupFirstOpenGame\n", null, "Title", prefs);
+		System.IO.File.Delete(prefs);
 		Assert.Equal(new[] { true }, again.Active("Logo"));
 		Assert.Equal(new[] { false }, again.Active("TxtPopupFirstOpenGame"));
 		Assert.DoesNotContain("Exception", run.Err + again.Err);
@@ -49,9 +49,7 @@ public class JobTests
 
 		// A damage number taken again from the pool fades from opaque, not from where the last fade
 		// left it.
-		string prefs = Path.GetTempFileName();
-		GameRun.WritePrefs(prefs, GameRun.Player());
-		InProcessJobTests.Begin("Title", prefs);
+		InProcessJobTests.Begin(GameRun.Player());
 		GamePlay game = Object.FindObjectOfType<GamePlay>();
 		game.TapGame();
 		EngineHost.Advance(0.5f);
@@ -60,7 +58,6 @@ public class JobTests
 		game.TapGameDirection();
 		Text damage = Object.FindObjectOfType<DamageTapPoolObject>().GetComponent<Text>();
 		Assert.Equal(new[] { 1f, 0f }, new[] { damage.CrossFadeStart, damage.CrossFadeTarget });
-		File.Delete(prefs);
 	}
 
 	[Fact]
@@ -206,6 +203,7 @@ public class JobTests
 		string prefs = System.IO.Path.GetTempFileName();
 		GameRun.Start(GameRun.Play + GameRun.Taps(12) + "wait 5\n" + GameRun.Taps(1) + "click HandlerAnimationFooter SettingGame 3\n", GameRun.Player(), "Title", prefs);
 		GameRun run = GameRun.Start(GameRun.Play + "show TxtCurrentHp\nshow TxtCurrentTarget\nshow TotalCoin\n", null, "Title", prefs);
+		System.IO.File.Delete(prefs);
 		Assert.Equal(new[] { "9", "2", "1" }, new[] { "TxtCurrentHp", "TxtCurrentTarget", "TotalCoin" }.Select(run.Text));
 		Assert.Equal("0", run.Prefs["IsCommentOn"]);
 	}
@@ -230,10 +228,8 @@ public class JobTests
 
 		// When lap 2 ends and starts again in the same run, the cooldowns stay halved once.
 		float[] full = (float[])Common.LST_TIME_WAIT.Clone();
-		string prefs = Path.GetTempFileName();
 		try {
-			GameRun.WritePrefs(prefs, GameRun.Player(("IsLap2", 1), ("IsFirstOpenLap2", 1)));
-			InProcessJobTests.Begin("Title", prefs);
+			InProcessJobTests.Begin(GameRun.Player(("IsLap2", 1), ("IsFirstOpenLap2", 1)));
 			Object.FindObjectOfType<GamePlay>().EndGameForDebug();
 			EngineHost.Advance(0.2f);
 			Object.FindObjectOfType<EndGame>().ResetGame();
@@ -241,7 +237,6 @@ public class JobTests
 			Assert.Equal(120f, Common.LST_TIME_WAIT[0]);
 		} finally {
 			Common.LST_TIME_WAIT = full;
-			File.Delete(prefs);
 		}
 	}
 
