@@ -49,9 +49,9 @@ public class AnimationMan : MonoBehaviour
 
 		public void HandlerString ()
 		{
-				string replacement = this.gameObject.name.Split ('_') [0];
+				string prefix = this.gameObject.name.Split ('_') [0];
 				// The name part before the first '_' needs more than 15 characters, and everything
 				// after the 15th must parse as an int. Otherwise Substring or int.Parse throws.
-				index = int.Parse (replacement.Substring (15));
+				index = int.Parse (prefix.Substring (15));
 		}
 }

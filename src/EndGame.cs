@@ -36,15 +36,15 @@ public class EndGame : MonoBehaviour
     }
 
     /// <summary>
-    /// Shows the text one letter every 0.1 seconds; flag stays false until it ends, which blocks
-    /// taps meanwhile.
+    /// Shows the text one letter every 0.1 seconds; isFinishLetterAnimation stays false until it
+    /// ends, which blocks taps meanwhile.
     /// </summary>
     IEnumerator HandlerLetterByLetterAnimation(string text)
     {
         // You can change the speed based on what suits you best
         var characterReadingTime = 0.1f;
         int count = 0;
-        flag = false;
+        isFinishLetterAnimation = false;
         Message.text = string.Empty;
         while (count < text.Length)
         {
@@ -52,7 +52,7 @@ public class EndGame : MonoBehaviour
             Message.text += string.Empty + text[count - 1];
             yield return new WaitForSeconds(characterReadingTime);
         }
-        flag = true;
+        isFinishLetterAnimation = true;
     }
 
     IEnumerator DelayTimeTouchEndGame()
@@ -66,7 +66,7 @@ public class EndGame : MonoBehaviour
 
     public Sprite[] LstEnemyAnimation;
 
-    bool flag = false;
+    bool isFinishLetterAnimation = false;
 
     Image imgEnemy;
 
@@ -95,7 +95,7 @@ public class EndGame : MonoBehaviour
     /// </summary>
     public void HandlerClickEndGame()
     {
-        if (Common.IsOpenPopupEndGame || !flag)
+        if (Common.IsOpenPopupEndGame || !isFinishLetterAnimation)
             return;
 
         tapCount++;

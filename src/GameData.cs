@@ -562,7 +562,7 @@ public class GameData : Singleton<GameData>
 
     public static void CalculatorBonus()
     {
-        int num = 0;
+        int countBonus = 0;
         // No away reward is given until the IsFirstAppearTutorial1 flag is set; CoinBonus is
         // cleared to 0 here.
         if (GameData.IsFirstAppearTutorial1 == 0)
@@ -570,35 +570,35 @@ public class GameData : Singleton<GameData>
             GameData.CoinBonus = 0L;
             return;
         }
-        // Walk the thresholds from the largest down, so num is the count of thresholds reached.
-        // Example: 4000 seconds away passes 60, 1800 and 3600, giving num 3.
+        // Walk the thresholds from the largest down, so countBonus is the count of thresholds
+        // reached. Example: 4000 seconds away passes 60, 1800 and 3600, giving countBonus 3.
         for (int i = GameData.lstTimeBonus.Length - 1; i >= 0; i--)
         {
             if (GameData.DistanceDate >= (double)GameData.lstTimeBonus[i])
             {
-                num = i + 1;
+                countBonus = i + 1;
                 break;
             }
         }
         // Under 60 seconds away leaves CoinBonus and CountBonus at their earlier values rather
         // than clearing them.
-        if (num == 0)
+        if (countBonus == 0)
         {
             return;
         }
-        GameData.CountBonus = num;
+        GameData.CountBonus = countBonus;
         // Level 59 uses the coin drop of entry 58 instead of its own, at the full rate.
         if (GameData.CurrentLevel == 59)
         {
-            GameData.CoinBonus = Common.lstEnemyData[58].CoinDrop * (long)num;
+            GameData.CoinBonus = Common.lstEnemyData[58].CoinDrop * (long)countBonus;
         }
         else if ((GameData.CurrentLevel + 1) % 5 == 0)
         {
-            GameData.CoinBonus = Common.lstEnemyData[GameData.CurrentLevel].CoinDrop * (long)num / 10L;
+            GameData.CoinBonus = Common.lstEnemyData[GameData.CurrentLevel].CoinDrop * (long)countBonus / 10L;
         }
         else
         {
-            GameData.CoinBonus = Common.lstEnemyData[GameData.CurrentLevel].CoinDrop * (long)num;
+            GameData.CoinBonus = Common.lstEnemyData[GameData.CurrentLevel].CoinDrop * (long)countBonus;
         }
         Debug.Log(string.Empty);
     }

@@ -44,7 +44,7 @@ public class GamePlay : Singleton<GamePlay>, IPointerUpHandler, IPointerExitHand
 
     private int target;
 
-    private bool flag = true;
+    private bool canStartCheer = true;
     private Sprite SpriteEnemy;
 
     public Animator[] lstAnimatorMan;
@@ -410,7 +410,7 @@ public class GamePlay : Singleton<GamePlay>, IPointerUpHandler, IPointerExitHand
     {
         Common.LstCommentEnemyDestroy.Clear();
 
-        int temp = 0;
+        int randomIndex = 0;
         for (int i = 0; i < Common.NumUnlockEnemyComment + 1; i++)
         {
             Common.LstCommentEnemyDestroy.Add(i);
@@ -418,8 +418,8 @@ public class GamePlay : Singleton<GamePlay>, IPointerUpHandler, IPointerExitHand
 
         while (Common.LstCommentEnemyDestroy.Count > 4)
         {
-            temp = Rng.Range(0, Common.LstCommentEnemyDestroy.Count);
-            Common.LstCommentEnemyDestroy.RemoveAt(temp);
+            randomIndex = Rng.Range(0, Common.LstCommentEnemyDestroy.Count);
+            Common.LstCommentEnemyDestroy.RemoveAt(randomIndex);
         }
     }
 
@@ -532,9 +532,9 @@ public class GamePlay : Singleton<GamePlay>, IPointerUpHandler, IPointerExitHand
         }
 
         DefaultStateMan();
-        // flag lets TapGame start only one cheer coroutine at a time; it is set back here once the
-        // taps are used up.
-        flag = true;
+        // canStartCheer lets TapGame start only one cheer coroutine at a time; it is set back here
+        // once the taps are used up.
+        canStartCheer = true;
     }
 
     public void DeactiveStateMan()
@@ -555,7 +555,7 @@ public class GamePlay : Singleton<GamePlay>, IPointerUpHandler, IPointerExitHand
         }
 
         DefaultStateMan();
-        flag = true;
+        canStartCheer = true;
     }
 
     /// <summary>
@@ -810,12 +810,12 @@ public class GamePlay : Singleton<GamePlay>, IPointerUpHandler, IPointerExitHand
             isTapFast = true;
         }
 
-        // A new cheer coroutine starts only when none is running (flag). The named Start and Stop
-        // calls are needed because StopCoroutine by name only works for coroutines started by
-        // name.
-        if (countTap > 0 && flag)
+        // A new cheer coroutine starts only when none is running (canStartCheer). The named Start
+        // and Stop calls are needed because StopCoroutine by name only works for coroutines
+        // started by name.
+        if (countTap > 0 && canStartCheer)
         {
-            flag = false;
+            canStartCheer = false;
             if (isTapFast)
             {
                 StopCoroutine("RecoverStateManFast");

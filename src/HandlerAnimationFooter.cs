@@ -403,7 +403,7 @@ public class HandlerAnimationFooter : MonoBehaviour
 	/// Checks the real time notification.
 	/// </summary>
 	void CheckRealTimeNotification(long TotalCoin) {
-		int countCoinEnoughToBuyGod = 0;
+		int countCoinEnoughToBuy = 0;
 		// Each section sets a badge only when its BadgeTabN flag is true; opening a tab clears
 		// that flag. The skill and item badges are hidden when nothing in them is affordable,
 		// while the first badge is never hidden here.
@@ -416,45 +416,45 @@ public class HandlerAnimationFooter : MonoBehaviour
 		
 		for (int i = 0; i < GameData.lstCoinGod.Length; i++) {
 				if(GameData.lstCoinGod[i] <= TotalCoin) {
-					countCoinEnoughToBuyGod++;
+					countCoinEnoughToBuy++;
 					break;
 				}
 		}
-		if(countCoinEnoughToBuyGod > 0) {
+		if(countCoinEnoughToBuy > 0) {
 			if(Common.BadgeTab1) lstNotificationBuy[0].SetActive(true);
 			if(GameData.OrderPopup == 1) CheckShowTutorial();
 		}
-		countCoinEnoughToBuyGod = 0;
+		countCoinEnoughToBuy = 0;
 		
 		for (int i = 0; i < GameData.lstCoinSkill.Length; i++) {
 				if(GameData.lstCoinSkill[i] <= TotalCoin) {
-					countCoinEnoughToBuyGod++;
+					countCoinEnoughToBuy++;
 					break;
 				}
 		}
-		if(countCoinEnoughToBuyGod > 0) {
+		if(countCoinEnoughToBuy > 0) {
 			if(Common.BadgeTab2) lstNotificationBuy[1].SetActive(true);
 			if(GameData.OrderPopup == 2) CheckShowTutorial();
 		}
 		else {			
 			lstNotificationBuy[1].SetActive(false);
 		}
-		countCoinEnoughToBuyGod = 0;
+		countCoinEnoughToBuy = 0;
 		
 		for (int i = 0; i < GameData.lstCoinItem.Length; i++) {
 				if(GameData.lstCoinItem[i] <= TotalCoin) {
-					countCoinEnoughToBuyGod++;
+					countCoinEnoughToBuy++;
 					break;
 				}
 		}
-		if(countCoinEnoughToBuyGod > 0) {
+		if(countCoinEnoughToBuy > 0) {
 			if(Common.BadgeTab3)lstNotificationBuy[2].SetActive(true);
 		}
 		else {			
 			lstNotificationBuy[2].SetActive(false);
 		}
 		
-		countCoinEnoughToBuyGod = 0;
+		countCoinEnoughToBuy = 0;
 	}
 	
 	void CheckNotificationTab2(long TotalCoin) {
@@ -580,7 +580,7 @@ public class HandlerAnimationFooter : MonoBehaviour
 	
 	
 	/// <summary>
-	/// Sets the data skill.s`
+	/// Sets the data skill.
 	/// </summary>
 	public void SetDataSkill(long TotalCoin) {
 		for (int i = 0; i < lstLevelSkill.Length; i++) {

@@ -15,8 +15,8 @@ public class HandlerSkill : MonoBehaviour
     public UnityEngine.UI.Image[] lstBgWaitTime;
     public UnityEngine.UI.Text[] lstTxtWaitTime;
     public string StrTime;
-    private string hour;
     private string minutes;
+    private string seconds;
 
     public float[] lstTime;
     public bool[] lstIsTimeWait;
@@ -256,14 +256,14 @@ public class HandlerSkill : MonoBehaviour
 
     IEnumerator CalTimeImage(int id, float timeLimit)
     {
-        float _speed = 0;
+        float timeCount = 0;
         lstBgWaitTime[id].gameObject.SetActive(true);
         lstBgWaitTime[id].fillAmount = 0;
-        while (_speed < timeLimit) {
+        while (timeCount < timeLimit) {
             if (!Common.IsOpenPopup)
             {
-                _speed += Time.deltaTime;
-                lstBgWaitTime[id].fillAmount = _speed / timeLimit;
+                timeCount += Time.deltaTime;
+                lstBgWaitTime[id].fillAmount = timeCount / timeLimit;
             }
             yield return null;
         }
@@ -282,28 +282,28 @@ public class HandlerSkill : MonoBehaviour
             {
                 if (((int)GameData.lstTimeLimit[id] / 60) <= 0)
                 {
-                    hour = "00";
+                    minutes = "00";
                 }
                 else
                 {
-                    hour = "0" + (int)GameData.lstTimeLimit[id] / 60;
+                    minutes = "0" + (int)GameData.lstTimeLimit[id] / 60;
                 }
             }
             else
             {
-                hour = ((int)GameData.lstTimeLimit[id] / 60) + string.Empty;
+                minutes = ((int)GameData.lstTimeLimit[id] / 60) + string.Empty;
             }
 
             if (((int)GameData.lstTimeLimit[id] % 60) < 10)
             {
-                minutes = "0" + (int)GameData.lstTimeLimit[id] % 60;
+                seconds = "0" + (int)GameData.lstTimeLimit[id] % 60;
             }
             else
             {
-                minutes = ((int)GameData.lstTimeLimit[id] % 60) + string.Empty;
+                seconds = ((int)GameData.lstTimeLimit[id] % 60) + string.Empty;
             }
 
-            StrTime = hour + ";" + minutes;
+            StrTime = minutes + ";" + seconds;
             lstTxtWaitTime[id].text = StrTime + string.Empty;
             yield return null;
         }
@@ -452,23 +452,23 @@ public class HandlerSkill : MonoBehaviour
     /// </summary>
     public int HandlerNumber(float number)
     {
-        int _temp = 0;
+        int rounded = 0;
         if(number.ToString().Split('.').Length > 1)
         {
             if(int.Parse(number.ToString().Split('.')[1].Substring(0, 1)) < 5)
             {
-                _temp = int.Parse(number.ToString().Split('.')[0]);
+                rounded = int.Parse(number.ToString().Split('.')[0]);
             }
             else
             {
-                _temp = int.Parse(number.ToString().Split('.')[0]) + 1;
+                rounded = int.Parse(number.ToString().Split('.')[0]) + 1;
             }
         }
         else
         {
-            _temp = int.Parse(number.ToString().Split('.')[0]);
+            rounded = int.Parse(number.ToString().Split('.')[0]);
         }
-        return _temp;
+        return rounded;
     }
 
 
@@ -598,12 +598,12 @@ public class HandlerSkill : MonoBehaviour
         Common.IsFinishSpecialAttack = false;
         lstSkill[Common.TIME_LIMIT_BOMB_ELEMENT].SetActive(true);
         Common.DPTBombDefault = GameData.DPT;
-        float _temp = GameData.DPS;
+        float bombDamage = GameData.DPS;
         // Bomb damage is DPS times 20 times the skill level. Example: DPS 50 at level 2 gives
         // 2000.
-        _temp *= 20 * GameData.lstLevelSkill[4];
+        bombDamage *= 20 * GameData.lstLevelSkill[4];
         Common.IsBomb = true;
-        hpBarController.HandlerAnimationHpBarWithBomb(_temp);
+        hpBarController.HandlerAnimationHpBarWithBomb(bombDamage);
         DisableAnimationWithTime(Common.TIME_LIMIT_BOMB_ELEMENT, Common.TIME_BOMB);
     }
 

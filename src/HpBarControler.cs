@@ -94,7 +94,7 @@ public class HpBarControler : MonoBehaviour {
 
 	public void HandlerHp()
 	{
-		CalculatorCurrentLevel();
+		CalculatorCurrentHp();
 		
 		CurrentHp -= (long)GameData.DPT;
 
@@ -115,7 +115,7 @@ public class HpBarControler : MonoBehaviour {
 			return;
 		}
 
-		CalculatorCurrentLevel();
+		CalculatorCurrentHp();
 		
 		CurrentHp -= (long)DPS;
 
@@ -134,28 +134,28 @@ public class HpBarControler : MonoBehaviour {
 	}
 
 	private string ConvertStringHp(double hp) {
-		long number1 = 0;
-		long number2 = 0;
+		long wholePart = 0;
+		long fractionPart = 0;
 
-		number1 = long.Parse(hp.ToString().Split(new char[] {'.'})[0]);
+		wholePart = long.Parse(hp.ToString().Split(new char[] {'.'})[0]);
 		if (hp.ToString().Split(new char[] {'.'}).Length > 1)
 		{
 			if (hp > 1)
 			{
-				number2 = long.Parse(hp.ToString().Split(new char[] {'.'})[1]);
+				fractionPart = long.Parse(hp.ToString().Split(new char[] {'.'})[1]);
 			}
 			else 
 			{
-				number2 = 0;
+				fractionPart = 0;
 			}
-			if (number2 > 5)
+			if (fractionPart > 5)
 			{
-				number1 ++;
+				wholePart ++;
 			}
 		}
 		
 		
-		return number1.ToString();
+		return wholePart.ToString();
 	}
 
 	public void HandlerHpWithEarthQuake() {
@@ -164,7 +164,7 @@ public class HpBarControler : MonoBehaviour {
 			return;
 		}
 
-		CalculatorCurrentLevel();
+		CalculatorCurrentHp();
 		
 		
 		CurrentHp -= (long)GameData.DPT;
@@ -183,13 +183,13 @@ public class HpBarControler : MonoBehaviour {
 
 	public string HanlderString(float number) {
 
-		string strAfterDot = string.Empty;
 		string strBeforeDot = string.Empty;
+		string strAfterDot = string.Empty;
 		string str = string.Empty;
 		if (number.ToString().Split(new char[] {'.'}).Length > 1) { 
-			strAfterDot = number.ToString().Split(new char[] {'.'})[0];
-			strBeforeDot = number.ToString().Split(new char[] {'.'})[1];
-			str = strAfterDot + ":" + strBeforeDot;
+			strBeforeDot = number.ToString().Split(new char[] {'.'})[0];
+			strAfterDot = number.ToString().Split(new char[] {'.'})[1];
+			str = strBeforeDot + ":" + strAfterDot;
 		}
 		else
 		{
@@ -228,7 +228,7 @@ public class HpBarControler : MonoBehaviour {
 			return;
 		}
 
-		CalculatorCurrentLevel();
+		CalculatorCurrentHp();
 		
 		
 		CurrentHp -= (long)GameData.DPT;
@@ -248,7 +248,7 @@ public class HpBarControler : MonoBehaviour {
 			return;
 		}
 
-		CalculatorCurrentLevel();
+		CalculatorCurrentHp();
 		CurrentHp -= (long)GameData.DPT;
 
 		if (CurrentHp < 0)
@@ -259,22 +259,22 @@ public class HpBarControler : MonoBehaviour {
 		target = CurrentHp * 1f/ _TotalHp;
 	}
 
-	private void CalculatorCurrentLevel() {
-		string currentLevel = null;
+	private void CalculatorCurrentHp() {
+		string strCurrentHp = null;
 
 		if (TxtCurrentHp.text.Split(new char[] {':'}).Length <= 0)
 		{
-			currentLevel = TxtCurrentHp.text.Split(new char[] {':'})[0];
+			strCurrentHp = TxtCurrentHp.text.Split(new char[] {':'})[0];
 		}
 		else 
 		{
 			for (int i =0; i < TxtCurrentHp.text.Split(new char[] {':'}).Length; i ++)
 			{
-				currentLevel += TxtCurrentHp.text.Split(new char[] {':'})[i];
+				strCurrentHp += TxtCurrentHp.text.Split(new char[] {':'})[i];
 			}
 		}
 		
-		CurrentHp = long.Parse(currentLevel);
+		CurrentHp = long.Parse(strCurrentHp);
 	}
 
 	void OnApplicationPause(bool pauseStatus)
@@ -287,20 +287,20 @@ public class HpBarControler : MonoBehaviour {
 
 	void OnApplicationQuit()
 	{
-		string currentLevel = null;
+		string strCurrentHp = null;
 		
 		if (TxtCurrentHp.text.Split(new char[] {':'}).Length <= 0)
 		{
-			currentLevel = TxtCurrentHp.text.Split(new char[] {':'})[0];
+			strCurrentHp = TxtCurrentHp.text.Split(new char[] {':'})[0];
 		}
 		else 
 		{
 			for (int i =0; i < TxtCurrentHp.text.Split(new char[] {':'}).Length; i ++)
 			{
-				currentLevel += TxtCurrentHp.text.Split(new char[] {':'})[i];
+				strCurrentHp += TxtCurrentHp.text.Split(new char[] {':'})[i];
 			}
 		}
-		GameData.CurrentHp = long.Parse(currentLevel);
+		GameData.CurrentHp = long.Parse(strCurrentHp);
 		GameData.SetCurrentHp();
 	}
 }

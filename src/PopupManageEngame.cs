@@ -10,7 +10,7 @@ public class PopupManageEngame : MonoBehaviour  {
 
     public Image Next;
 
-    bool flag = true;
+    bool isNextShown = true;
 	// Use this for initialization
 	void Start () {
         StartCoroutine(StartNextAnimation());
@@ -21,7 +21,7 @@ public class PopupManageEngame : MonoBehaviour  {
     {
         while (true)
         {
-            if (flag)
+            if (isNextShown)
             {
                 Next.enabled = false;
             }
@@ -29,7 +29,7 @@ public class PopupManageEngame : MonoBehaviour  {
             {
                 Next.enabled = true;
             }
-            flag = !flag;
+            isNextShown = !isNextShown;
             yield return new WaitForSeconds(0.5f);
         }
     }
