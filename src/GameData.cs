@@ -574,7 +574,7 @@ public class GameData : Singleton<GameData>
         // reached. Example: 4000 seconds away passes 60, 1800 and 3600, giving countBonus 3.
         for (int i = GameData.lstTimeBonus.Length - 1; i >= 0; i--)
         {
-            if (GameData.DistanceDate >= (double)GameData.lstTimeBonus[i])
+            if (GameData.DistanceDate >= GameData.lstTimeBonus[i])
             {
                 countBonus = i + 1;
                 break;
@@ -590,15 +590,15 @@ public class GameData : Singleton<GameData>
         // Level 59 uses the coin drop of entry 58 instead of its own, at the full rate.
         if (GameData.CurrentLevel == 59)
         {
-            GameData.CoinBonus = Common.lstEnemyData[58].CoinDrop * (long)countBonus;
+            GameData.CoinBonus = Common.lstEnemyData[58].CoinDrop * countBonus;
         }
         else if ((GameData.CurrentLevel + 1) % 5 == 0)
         {
-            GameData.CoinBonus = Common.lstEnemyData[GameData.CurrentLevel].CoinDrop * (long)countBonus / 10L;
+            GameData.CoinBonus = Common.lstEnemyData[GameData.CurrentLevel].CoinDrop * countBonus / 10L;
         }
         else
         {
-            GameData.CoinBonus = Common.lstEnemyData[GameData.CurrentLevel].CoinDrop * (long)countBonus;
+            GameData.CoinBonus = Common.lstEnemyData[GameData.CurrentLevel].CoinDrop * countBonus;
         }
         Debug.Log(string.Empty);
     }
@@ -610,12 +610,11 @@ public class GameData : Singleton<GameData>
     /// </summary>
     public long CalculatorCoin(int level, long cost, float roundUp)
     {
-        long num = cost;
         for (int i = 0; i < level; i++)
         {
-            num = (long)Math.Round((double)((float)num * roundUp));
+            cost = (long)Math.Round(cost * roundUp);
         }
-        return num;
+        return cost;
     }
 
     public void CalculatorCoinData()
@@ -976,13 +975,13 @@ public class GameData : Singleton<GameData>
     {
         // The base tap damage is cheerleader level + 1. Each item adds base * item level * its
         // rate. Example: level 2 with one item at level 3 and rate 0.1 gives 3 + 0.9 = 3.9.
-        GameData.DPT = (float)(GameData.LevelCheerleader + 1);
-        float num = 0f;
+        GameData.DPT = GameData.LevelCheerleader + 1;
+        float itemDamage = 0f;
         for (int i = 0; i < GameData.lstLevelItem.Length; i++)
         {
-            num += GameData.DPT * (float)GameData.lstLevelItem[i] * Common.LstDPSItem[i];
+            itemDamage += GameData.DPT * GameData.lstLevelItem[i] * Common.LstDPSItem[i];
         }
-        GameData.DPT += num;
+        GameData.DPT += itemDamage;
         Debug.Log(string.Empty);
         // The damage before the boost is kept in DPTDefault. If bomb is also active, bomb
         // overwrites it with the already doubled value.
@@ -1195,12 +1194,10 @@ public class GameData : Singleton<GameData>
     /// </summary>
     public static void GetDataSpInfo()
     {
-        string s = string.Empty;
-        string s2 = string.Empty;
-        s = PlayerPrefs.GetString("CurrentSpFillAmount", string.Empty);
+        string s = PlayerPrefs.GetString("CurrentSpFillAmount", string.Empty);
         GameData.CurrentSpFillAmount = float.Parse(s);
         GameData.CurrentSpId = PlayerPrefs.GetInt("CurrentSpId", 0);
-        s2 = PlayerPrefs.GetString("CurrentSpTimeLimit", string.Empty);
+        string s2 = PlayerPrefs.GetString("CurrentSpTimeLimit", string.Empty);
         GameData.CurrentSpTimeLimit = float.Parse(s2);
     }
 
@@ -1218,8 +1215,7 @@ public class GameData : Singleton<GameData>
         TimeSpan timeSpan = now.Subtract(GameData.OldTimeClear);
         // Ceiling rounds any partial millisecond up, so each pause adds at least one millisecond
         // whenever any time has passed.
-        long num = (long)Math.Ceiling(timeSpan.TotalMilliseconds);
-        GameData.TotalClearTime += num;
+        GameData.TotalClearTime += (long)Math.Ceiling(timeSpan.TotalMilliseconds);
         this.SetTotalClearTime();
         // The millisecond count is sent as the leaderboard score, so changing its unit or rounding
         // changes every submitted score.
@@ -1237,8 +1233,7 @@ public class GameData : Singleton<GameData>
         }
         DateTime now = DateTime.Now;
         TimeSpan timeSpan = now.Subtract(GameData.OldTimeClear);
-        long num = (long)Math.Ceiling(timeSpan.TotalMilliseconds);
-        GameData.TotalClearTime += num;
+        GameData.TotalClearTime += (long)Math.Ceiling(timeSpan.TotalMilliseconds);
         this.SetTotalClearTime();
         Debug.LogError("Jalletra Time OnApplicationQuit: " + GameData.TotalClearTime);
         Singleton<GooglePlayServiceManager>.Instance.SubmitScoreData(GameData.TotalClearTime, Common.LEADERBOARD_CLEAR_TIME);

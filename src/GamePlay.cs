@@ -1056,13 +1056,7 @@ public class GamePlay : Singleton<GamePlay>, IPointerUpHandler, IPointerExitHand
     /// </summary>
     public int HandlerStringName(Sprite sprite)
     {
-        string temp = string.Empty;
-
-        string temp2 = string.Empty;
-
-        temp = sprite.name.Split('_')[1];
-
-        return int.Parse(temp);
+        return int.Parse(sprite.name.Split('_')[1]);
     }
 
 

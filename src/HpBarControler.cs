@@ -62,9 +62,7 @@ public class HpBarControler : MonoBehaviour {
 	}
 
 	private void HandlerAnimationHpBar() {
-		float from = 0f;
-
-		from = Hp.fillAmount;
+		float from = Hp.fillAmount;
 
 		if (GameData.DPS > 0) {
 			HandlerAnimationHpBarWithDPS();

@@ -6,6 +6,6 @@ public class ScreenController : MonoBehaviour
  
     void Start()
     {
-		float screenRatio = (Screen.width * 1f) / (Screen.height * 1f);
+		float screenRatio = (float)Screen.width / Screen.height;
 	}
 }
