@@ -42,7 +42,7 @@ public class CoinDropPoolAnimation : MonoBehaviour {
 
 	void StartCoinDropAnimation()
 	{
-		this.GetComponent<RectTransform>().anchoredPosition = new Vector3(0, -120, 0);
+		this.GetComponent<RectTransform>().anchoredPosition = new Vector3(0, Common.PosYStartCoinDropAnimation, 0);
 		for(int i = 0; i < LstCoin.Length; i++)
 		{
 			LstCoin[i].anchoredPosition = new Vector3(0, Common.RangeMoveCoinWhenOpenFooterTab, 0);

@@ -50,7 +50,7 @@ public class HandlerSkill : MonoBehaviour
         Debug.LogError("HandlerSkill Start");
         // Halves the shared static wait table in place for lap 2, once: a later Start finds it no
         // longer at the full fire time and leaves it.
-        if (GameData.IsLap2 == 1 && Common.LST_TIME_WAIT[0] == Common.TIME_LIMIT_FIRE)
+        if (GameData.IsLap2 == 1 && Common.LST_TIME_WAIT[Common.TIME_LIMIT_FIRE_ELEMENT] == Common.TIME_LIMIT_FIRE)
         {
             for(int i = 0; i < Common.LST_TIME_WAIT.Length; i++)
             {
@@ -198,7 +198,7 @@ public class HandlerSkill : MonoBehaviour
         AnimationRain.SetActive(false);
         // Indices 3, 4 and 5 use the earthquake animators and not a skill object; for 4 and 5 the
         // finish flag is set elsewhere, while 3 sets it just below.
-        if (id != 3 && id != 4 && id != 5)
+        if (id != Common.TIME_LIMIT_EARTHQUAKE_ELEMENT && id != Common.TIME_LIMIT_BOMB_ELEMENT && id != Common.TIME_LIMIT_FLASH_ELEMENT)
         {
             lstSkill[id].SetActive(false);
 
@@ -216,7 +216,7 @@ public class HandlerSkill : MonoBehaviour
             }
         }
 
-        if (id == 3)
+        if (id == Common.TIME_LIMIT_EARTHQUAKE_ELEMENT)
         {
             Common.IsFinishSpecialAttack = true;
         }
@@ -398,7 +398,7 @@ public class HandlerSkill : MonoBehaviour
 
     public void HandlerOpenSkillFire()
     {
-        if (lstIsTimeWait[Common.TIME_LIMIT_FIRE_ELEMENT] || GameData.lstLevelSkill[0] <= 0)
+        if (lstIsTimeWait[Common.TIME_LIMIT_FIRE_ELEMENT] || GameData.lstLevelSkill[Common.TIME_LIMIT_FIRE_ELEMENT] <= 0)
         {
             return;
         }
@@ -419,13 +419,13 @@ public class HandlerSkill : MonoBehaviour
         GameData.DPT = Mathf.RoundToInt(GameData.DPT);
         lstSkill[Common.TIME_LIMIT_FIRE_ELEMENT].SetActive(true);
         // Each level above 1 adds one second. Example: level 3 gives 10 + 2 = 12 seconds.
-        Common.TIME_FIRE += 1 * (GameData.lstLevelSkill[0] - 1);
+        Common.TIME_FIRE += 1 * (GameData.lstLevelSkill[Common.TIME_LIMIT_FIRE_ELEMENT] - 1);
         DisableAnimationWithTime(Common.TIME_LIMIT_FIRE_ELEMENT, Common.TIME_FIRE);
     }
 
     public void OpenSkillUmbrenall()
     {
-        if (lstIsTimeWait[Common.TIME_LIMIT_UMBRENALL_ELEMENT] || GameData.lstLevelSkill[1] <= 0)
+        if (lstIsTimeWait[Common.TIME_LIMIT_UMBRENALL_ELEMENT] || GameData.lstLevelSkill[Common.TIME_LIMIT_UMBRENALL_ELEMENT] <= 0)
         {
             return;
         }
@@ -440,7 +440,7 @@ public class HandlerSkill : MonoBehaviour
         Common.DPSDefault = GameData.DPS;
         GameData.DPS *= 3f;
         GameData.DPS = Mathf.RoundToInt(GameData.DPS);
-        Common.TIME_UMBRENALL += 1 * (GameData.lstLevelSkill[1] - 1);
+        Common.TIME_UMBRENALL += 1 * (GameData.lstLevelSkill[Common.TIME_LIMIT_UMBRENALL_ELEMENT] - 1);
         Singleton<HeaderInfo>.Instance.DPS.text = Common.HandlerNumberString(Mathf.RoundToInt(GameData.DPS));
         lstSkill[Common.TIME_LIMIT_UMBRENALL_ELEMENT].SetActive(true);
         AnimationRain.SetActive(true);
@@ -474,7 +474,7 @@ public class HandlerSkill : MonoBehaviour
 
     public void OpenSkillWind()
     {
-        if (lstIsTimeWait[Common.TIME_LIMIT_WIND_ELEMENT] || GameData.lstLevelSkill[2] <= 0)
+        if (lstIsTimeWait[Common.TIME_LIMIT_WIND_ELEMENT] || GameData.lstLevelSkill[Common.TIME_LIMIT_WIND_ELEMENT] <= 0)
         {
             return;
         }
@@ -494,7 +494,7 @@ public class HandlerSkill : MonoBehaviour
         GameData.DPS = Mathf.RoundToInt(GameData.DPS);
         Singleton<HeaderInfo>.Instance.DPS.text = Common.HandlerNumberString(Mathf.RoundToInt(GameData.DPS));
         // Each level above 1 adds one second. Example: level 3 gives 10 + 2 = 12 seconds.
-        Common.TIME_WIND += 1 * (GameData.lstLevelSkill[2] - 1);
+        Common.TIME_WIND += 1 * (GameData.lstLevelSkill[Common.TIME_LIMIT_WIND_ELEMENT] - 1);
         lstSkill[Common.TIME_LIMIT_WIND_ELEMENT].SetActive(true);
         StartCoroutine(HandlerHpWithSkillWind());
         DisableAnimationWithTime(Common.TIME_LIMIT_WIND_ELEMENT, Common.TIME_WIND);
@@ -550,7 +550,7 @@ public class HandlerSkill : MonoBehaviour
 
     public void OpenSkillEarthQuake()
     {
-        if (lstIsTimeWait[Common.TIME_LIMIT_EARTHQUAKE_ELEMENT] || GameData.lstLevelSkill[3] <= 0)
+        if (lstIsTimeWait[Common.TIME_LIMIT_EARTHQUAKE_ELEMENT] || GameData.lstLevelSkill[Common.TIME_LIMIT_EARTHQUAKE_ELEMENT] <= 0)
         {
             return;
         }
@@ -565,7 +565,7 @@ public class HandlerSkill : MonoBehaviour
             lstSkillEarthQuake[i].enabled = true;
         }
         timeTapEarthQuake = 0.1f;
-        Common.TIME_EARTHQUAKE += 1 * (GameData.lstLevelSkill[3] - 1);
+        Common.TIME_EARTHQUAKE += 1 * (GameData.lstLevelSkill[Common.TIME_LIMIT_EARTHQUAKE_ELEMENT] - 1);
         isHanlderHpWithSkillEarthQuake = true;
         StartCoroutine(HandlerHpWithSkillEarthQuake());
         DisableAnimationWithTime(Common.TIME_LIMIT_EARTHQUAKE_ELEMENT, Common.TIME_EARTHQUAKE);
@@ -586,7 +586,7 @@ public class HandlerSkill : MonoBehaviour
 
     public void OpenSkillBomb()
     {
-        if (lstIsTimeWait[Common.TIME_LIMIT_BOMB_ELEMENT] || GameData.lstLevelSkill[4] <= 0)
+        if (lstIsTimeWait[Common.TIME_LIMIT_BOMB_ELEMENT] || GameData.lstLevelSkill[Common.TIME_LIMIT_BOMB_ELEMENT] <= 0)
         {
             return;
         }
@@ -601,7 +601,7 @@ public class HandlerSkill : MonoBehaviour
         float bombDamage = GameData.DPS;
         // Bomb damage is DPS times 20 times the skill level. Example: DPS 50 at level 2 gives
         // 2000.
-        bombDamage *= 20 * GameData.lstLevelSkill[4];
+        bombDamage *= 20 * GameData.lstLevelSkill[Common.TIME_LIMIT_BOMB_ELEMENT];
         Common.IsBomb = true;
         hpBarController.HandlerAnimationHpBarWithBomb(bombDamage);
         DisableAnimationWithTime(Common.TIME_LIMIT_BOMB_ELEMENT, Common.TIME_BOMB);
@@ -609,7 +609,7 @@ public class HandlerSkill : MonoBehaviour
 
     public void OpenSkillFlash()
     {
-        if (lstIsTimeWait[Common.TIME_LIMIT_FLASH_ELEMENT] || GameData.lstLevelSkill[5] <= 0)
+        if (lstIsTimeWait[Common.TIME_LIMIT_FLASH_ELEMENT] || GameData.lstLevelSkill[Common.TIME_LIMIT_FLASH_ELEMENT] <= 0)
         {
             return;
         }
@@ -622,7 +622,7 @@ public class HandlerSkill : MonoBehaviour
         lstSkill[Common.TIME_LIMIT_FLASH_ELEMENT].SetActive(true);
         Common.DPTDefault = GameData.DPT;
         // Flash does not clear IsFinishSpecialAttack, so it does not block the other skills.
-        GameData.DPT *= 20 * GameData.lstLevelSkill[5];
+        GameData.DPT *= 20 * GameData.lstLevelSkill[Common.TIME_LIMIT_FLASH_ELEMENT];
         hpBarController.HandlerHpWithSkillFlash();
         DisableAnimationWithTime(Common.TIME_LIMIT_FLASH_ELEMENT, Common.TIME_FLASH);
     }
@@ -633,8 +633,8 @@ public class HandlerSkill : MonoBehaviour
     /// </summary>
     public void DisableSkillBombAndFlash()
     {
-        lstSkill[4].SetActive(false);
-        lstSkill[5].SetActive(false);
+        lstSkill[Common.TIME_LIMIT_BOMB_ELEMENT].SetActive(false);
+        lstSkill[Common.TIME_LIMIT_FLASH_ELEMENT].SetActive(false);
         if (Common.IsBomb)
         {
             GameData.DPT = Common.DPTBombDefault;
