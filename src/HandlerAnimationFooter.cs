@@ -1056,7 +1056,7 @@ public class HandlerAnimationFooter : MonoBehaviour
 	}
 	
 	/// <summary>
-	/// Handlers the B gan imation to top.
+	/// Moves the scene up for an open footer tab.
 	/// </summary>
 	public void HandlerBGAnimationToTop() {
 		// Each tab open adds 135 and each close subtracts 135, so opens and closes must stay
@@ -1103,7 +1103,7 @@ public class HandlerAnimationFooter : MonoBehaviour
 	}
 	
 	/// <summary>
-	/// Handlers the B gan imation to bottom.
+	/// Moves the scene back down when the footer tab closes.
 	/// </summary>
 	public void HandlerBGAnimationToBottom() {
 		Common.RangeMoveCoinWhenOpenFooterTab -= 135;
